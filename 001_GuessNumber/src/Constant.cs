@@ -21,12 +21,12 @@ namespace GuessNumber
                 case Device.iOS:
                     break;
                 case Device.Android:
-                    // Fixed height of 50 matches the Banner32050 size requested.
+                    // Fixed height of 50 matches the 320x50 banner size requested.
                     StackQuangCao.Children.Add(new FacebookAdsControl
                     {
                         HeightRequest = 50,
                         PlacementId = FacebookBannerId,
-                        Size = FacebookAdsControl.FacebookAdSize.Banner32050,
+                        Size = FacebookAdsControl.FacebookAdSize.Size320x50,
                     });
                     break;
                 default:
