@@ -7,10 +7,8 @@ using Android.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xamarin.Forms.Platform;
-using GuessNumber.Extensions;
 using System;
 using Xamarin.Facebook.Ads;
-using Android.Runtime;
 using Android.Content;
 
 [assembly: ExportRenderer (typeof(GuessNumber.FacebookAdsControl), typeof(GuessNumber.Droid.FacebookAdsRenderer))]

@@ -1,0 +1,12 @@
+// Android resource ids, as the Android build would generate them.
+namespace GuessNumber.Droid
+{
+    public partial class Resource
+    {
+        public partial class Layout
+        {
+            public const int Tabbar = 0x7f030000;
+            public const int Toolbar = 0x7f030001;
+        }
+    }
+}
