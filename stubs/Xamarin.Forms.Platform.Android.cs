@@ -15,9 +15,11 @@ namespace Xamarin.Forms
 
         public static void Init(global::Android.Content.Context activity, global::Android.OS.Bundle bundle)
         {
+            var services = new AndroidPlatformServices();
             Context = activity;
-            Device.PlatformServices = new AndroidPlatformServices();
-            DependencyService.RegisterSingleton<ISystemResourcesProvider>(new AndroidPlatformServices());
+            Device.PlatformServices = services;
+            DependencyService.RegisterSingleton<ISystemResourcesProvider>(services);
+            Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
         }
     }
 
@@ -66,11 +68,7 @@ namespace Xamarin.Forms.Platform.Android
         public static int TabLayoutResource { get; set; }
         public static int ToolbarResource { get; set; }
 
-        protected void LoadApplication(Application application)
-        {
-            Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
-            Render(application.MainPage);
-        }
+        protected void LoadApplication(Application application) => Render(application.MainPage);
 
         // Hands each view to a new instance of the renderer exported for its type.
         static void Render(Element element)
