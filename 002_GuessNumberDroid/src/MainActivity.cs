@@ -56,7 +56,7 @@ namespace GuessNumber.Droid
                 // leaving the renderer without a native control.
                 var adView = new Xamarin.Facebook.Ads.AdView(Context, AdViewControl.PlacementId, GetAdSize(AdViewControl.Size))
                 {
-                    LayoutParameters = new ViewGroup.LayoutParams (-2, -2)
+                    LayoutParameters = new ViewGroup.LayoutParams (ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent)
                 };
                 // Loading starts before the handlers are attached, so they rely on the load
                 // callbacks arriving after this method returns.
