@@ -126,12 +126,9 @@ namespace GuessNumber.Droid
             adView.AdSize = adSize;
             adView.AdUnitId = adUnitId;
 
-            var adParams = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
-            adView.LayoutParameters = adParams;
+            adView.LayoutParameters = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
 
-            var requestbuilder = new AdRequest.Builder();
-            
-            adView.LoadAd(requestbuilder.Build());
+            adView.LoadAd(new AdRequest.Builder().Build());
 
             return adView;
         }
@@ -144,8 +141,7 @@ namespace GuessNumber.Droid
             // keep the same view.
             if (Control == null)
             {
-                var adView = CreateNativeAdControl();
-                SetNativeControl(adView);
+                SetNativeControl(CreateNativeAdControl());
             }
         }
 
