@@ -34,7 +34,7 @@ namespace GuessNumber.Droid
     [Obsolete]
     public class FacebookAdsRenderer : ViewRenderer
     {
-        protected FacebookAdsControl AdViewControl => Element as FacebookAdsControl;
+        protected FacebookAdsControl AdControl => Element as FacebookAdsControl;
 
         protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.View> e)
         {
@@ -54,7 +54,7 @@ namespace GuessNumber.Droid
             {
                 // Every failure while building or loading the view is caught and only logged,
                 // leaving the renderer without a native control.
-                var adView = new Xamarin.Facebook.Ads.AdView(Context, AdViewControl.PlacementId, GetAdSize(AdViewControl.Size))
+                var adView = new Xamarin.Facebook.Ads.AdView(Context, AdControl.PlacementId, GetAdSize(AdControl.Size))
                 {
                     LayoutParameters = new ViewGroup.LayoutParams (ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent)
                 };
@@ -63,13 +63,13 @@ namespace GuessNumber.Droid
                 adView.LoadAd();
 
                 adView.Click += delegate {
-                    AdViewControl.OnClick();
+                    AdControl.OnClick();
                 };
                 adView.AdLoaded += delegate {
-                    AdViewControl.OnLoaded();
+                    AdControl.OnLoaded();
                 };
                 adView.LoggingImpression += delegate {
-                    AdViewControl.OnImpression();
+                    AdControl.OnImpression();
                 };
                 adView.Error += AdView_Error;
 
