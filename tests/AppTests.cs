@@ -90,7 +90,7 @@ public class AppTests
     static string Guess(GamePlay game, object number)
     {
         game.FindByName<Entry>("EntryNumber").Text = number.ToString();
-        ((IButtonController)game.FindByName<Button>("ButtonGuess")).SendClicked();
+        game.FindByName<Button>("ButtonGuess").SendClicked();
         return game.FindByName<Label>("LblHint").Text;
     }
 
